@@ -160,7 +160,7 @@ namespace DataReader
 	/// </summary>
 	public enum TempModeEnum
 	{
-		Celcius,
+		Celsius,
 		Fahrenheit,
 	}
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Infragistics.UltraGauge;
 using Infragistics.UltraGauge.Resources;
-using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinGauge;
 
 namespace Gauges
