@@ -281,7 +281,8 @@ namespace DataReader
                     break;
             }
 
-            if (val_0 == 0x2b)
+            // Field 0 is the sign: 0x2D ('-') negates the reading.
+            if (val_0 == 0x2d)
                 val *= -1f;
 
             IsHold = Common.GetBit(val_7, 1);
