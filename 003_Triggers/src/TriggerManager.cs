@@ -124,6 +124,9 @@ namespace Triggers {
     }
 
     public static void ResetChanged() {
+      foreach (Trigger trigger in _triggers)
+        trigger.Changed = false;
+      _Changed = false;
     }
 
     /// <summary>
