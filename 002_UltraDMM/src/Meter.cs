@@ -100,11 +100,6 @@ namespace Meters
 				int.Parse(e.GetAttribute("Baud"), CultureInfo.InvariantCulture), e.GetAttribute("Name"), e.GetAttribute("Key"));
 		}
 
-		public override string ToString()
-		{
-			return Name;
-		}
-
 		void _dmm_OnUpdateReceived(object sender)
 		{
 			DataEvent copy = OnDataEvent;

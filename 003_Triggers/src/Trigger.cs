@@ -110,10 +110,6 @@ namespace Triggers {
       return sb.ToString();
     }
 
-    public override string ToString() {
-      return _name;
-    }
-
     void Alert_OnAbort(TriggerAlert alert) {
       if (OnAlertAbort != null) OnAlertAbort(this, alert);
     }
