@@ -24,6 +24,7 @@ namespace UltraDMM.Tests
                 Assert.Equal("Virtual", lists[0].Items[0].Text);
                 Assert.Equal(new[] { "over", "Virtual", "Above 100", "Ok" }, lists[1].Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                 WaitFor(() => Find<ListBox>(main).Single().Items.Cast<string>().Any(l => l.Contains("Loaded:")));
+                main.Close();
             }
         }
     }

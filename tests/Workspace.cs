@@ -72,7 +72,7 @@ namespace UltraDMM.Tests
             while (!condition())
             {
                 if (DateTime.Now > until)
-                    throw new TimeoutException();
+                    throw new TimeoutException(string.Join(" | ", Utils.Global.Instance.Log));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
