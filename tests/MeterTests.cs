@@ -21,6 +21,8 @@ namespace UltraDMM.Tests
                 Assert.Equal("DC", m.OptionString);
                 Read(m, port, "412345;40082");
                 Assert.Equal(-0.12345, m.Value, 9);
+                // Test waits for a new line: the stored ones do not count once the meter is silent.
+                Assert.False(m.Test());
             }
         }
 
@@ -49,6 +51,15 @@ namespace UltraDMM.Tests
                 Assert.Equal(5000, m.Value, 6);
                 Assert.Equal(ModeEnum.Resistance, m.Mode);
                 Assert.Equal("", m.OptionString);
+                Assert.False(m.Test());
+
+                // Disposing an open reader closes its port: the next line is not read.
+                IDMM dmm = Reader.GetMeter("Uni-T UT61B", port.Port, 2400);
+                dmm.Open();
+                dmm.Dispose();
+                port.Send("2D-31-32-33-34-20-31-28-00-40-80-00");
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(0, dmm.Value);
             }
         }
 

@@ -108,10 +108,11 @@ namespace DataReader
         /// <returns>True if the value changes within the test period</returns>
         public bool Test()
         {
-            // Returns true as soon as any line has been stored within 4 seconds, and the port is
+            // Returns true as soon as a new line has been stored within 4 seconds, and the port is
             // closed on every path.
             try
             {
+                Buffer = string.Empty;
                 _OpenPort();
                 DateTime time = DateTime.Now;
                 do
@@ -201,7 +202,7 @@ namespace DataReader
             do
             {
                 if (_port == null || !_port.IsOpen)
-                    return;
+                    break;
 
                 try
                 {
@@ -226,7 +227,7 @@ namespace DataReader
                 }
                 catch (Exception ex)
                 {
-                    if (OnErrorEvent != null)
+                    if ((OnErrorEvent != null) && (_isRunning))
                         OnErrorEvent.Invoke(this, ex.Message);
                 }
             }

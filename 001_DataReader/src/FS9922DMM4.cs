@@ -103,10 +103,11 @@ namespace DataReader
         /// <returns>True if the value changes within the test period</returns>
         public bool Test()
         {
-            // Polls Buffer every 100 ms for up to 4 seconds and returns true as soon as any line
+            // Polls Buffer every 100 ms for up to 4 seconds and returns true as soon as a new line
             // has been stored. Exceptions are swallowed and the port is closed on every path.
             try
             {
+                Buffer = string.Empty;
                 _OpenPort();
                 DateTime time = DateTime.Now;
                 do
@@ -125,8 +126,8 @@ namespace DataReader
             return false;
         }
 
-        /// Disposes the multimeter
-        public void Dispose() { }
+        /// Disposes the multimeter, closing the Com Port
+        public void Dispose() { Close(); }
 
         void _OpenPort()
         {
@@ -202,7 +203,7 @@ namespace DataReader
             do
             {
                 if (_port == null || !_port.IsOpen)
-                    return;
+                    break;
                 try
                 {
                     if (_port != null)
@@ -228,8 +229,8 @@ namespace DataReader
                 catch (Exception ex)
                 {
                     // Timeouts and malformed lines are reported, and the loop continues with the
-                    // next line.
-                    if (OnErrorEvent != null)
+                    // next line; a read that fails because closing has begun is not reported.
+                    if ((OnErrorEvent != null) && (_isRunning))
                         OnErrorEvent.Invoke(this, ex.Message);
                 }
             }
