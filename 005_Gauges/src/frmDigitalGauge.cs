@@ -83,14 +83,12 @@ namespace Gauges
 
         protected override void GaugeText(string Text)
         {
-            DigitalGauge gauge = (DigitalGauge)ugGauge.Gauges[0];
-            // The guard compares against the display's reading, not the annotation labels, so a
-            // caption equal to the current reading is not applied.
-            if (gauge.Text == Text) return;
             // Both annotations get the same caption: they sit one pixel apart in white and gray,
             // drawn as a shadowed label, and must stay in step.
             BoxAnnotation annoBeforVal = (BoxAnnotation)this.ugGauge.Annotations[0];
             BoxAnnotation annoAfterVal = (BoxAnnotation)this.ugGauge.Annotations[1];
+            // Skipping a caption the labels already show avoids repainting them on every reading.
+            if (annoBeforVal.Label.FormatString == Text) return;
             annoBeforVal.Label.FormatString = Text;
             annoAfterVal.Label.FormatString = Text;
         }   
