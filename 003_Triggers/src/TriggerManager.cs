@@ -52,7 +52,7 @@ namespace Triggers {
       trigger.OnTriggerTripped += t_OnTriggerTripped;
       trigger.OnTriggerReset += t_OnTriggerReset;
       trigger.OnAlertAbort += t_OnAlertAbort;
-      _triggers.Add(trigger);
+      lock (_triggers) _triggers.Add(trigger);
       _Changed = true;
     }
 
@@ -60,7 +60,7 @@ namespace Triggers {
       trigger.OnTriggerTripped -= t_OnTriggerTripped;
       trigger.OnTriggerReset -= t_OnTriggerReset;
       trigger.OnAlertAbort -= t_OnAlertAbort;
-      _triggers.Remove(trigger);
+      lock (_triggers) _triggers.Remove(trigger);
       _Changed = true;
     }
 
@@ -118,7 +118,7 @@ namespace Triggers {
     }
 
     public static void Clear() {
-      lock (_triggerLock) {
+      lock (_triggers) {
         _triggers.Clear();
       }
     }
