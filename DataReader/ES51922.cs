@@ -210,8 +210,7 @@ namespace DataReader
                     {
                         if (_port.IsOpen)
                         {
-                            string buffer = _port.ReadLine();
-                            Buffer = buffer;
+                            Buffer = _port.ReadLine();
                             
                             UpdateValue(Buffer);
 
@@ -258,9 +257,9 @@ namespace DataReader
                 // beside the previous Value.
                 IsBatteryWarn = (chars[7] & 0x02) > 0;
                 
-                IsRelativeMode = (chars[8] & (byte)0x02) > 0;
+                IsRelativeMode = (chars[8] & 0x02) > 0;
 
-                IsHold = (chars[11] & (byte)0x02) > 0;//(HOLD)
+                IsHold = (chars[11] & 0x02) > 0;//(HOLD)
 
                 // Parsed with the current culture, so "01234" reads as 1234. Characters that do
                 // not form a number throw FormatException.
@@ -274,9 +273,9 @@ namespace DataReader
                 RawValue = Value;
 
                 //AC or DC
-                if ((chars[10] & (byte)0x08) != 0)
+                if ((chars[10] & 0x08) != 0)
                     VoltageType = VoltageTypeEnum.DC;
-                else if ((chars[10] & (byte)0x04) != 0)
+                else if ((chars[10] & 0x04) != 0)
                     VoltageType = VoltageTypeEnum.AC;
                 //AUTO/MANUAL
                 RangeMode = ((chars[10] & 0x02) != 0)? RangeModeEnum.Auto: RangeModeEnum.Manual;

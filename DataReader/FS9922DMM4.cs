@@ -210,8 +210,7 @@ namespace DataReader
                     {
                         if (_port.IsOpen)
                         {
-                            string buffer = _port.ReadLine();
-                            Buffer = buffer;
+                            Buffer = _port.ReadLine();
                             
                             UpdateValue(Buffer);
 

@@ -112,12 +112,11 @@ namespace Gauges
             }
 
             _lastMultiplier = nextMultiplier;
-            double val;
 
 
             // The reading is scaled by the range multiplier last applied to the axis, not by this
             // reading's own multiplier. The needle therefore matches the scale that is drawn.
-            val = _meterValue.Value * (1 / _lastRangeMult);
+            double val = _meterValue.Value * (1 / _lastRangeMult);
             SetValue(val, null);
 
             Infragistics.UltraGauge.Resources.BoxAnnotation bAnno = (Infragistics.UltraGauge.Resources.BoxAnnotation)ug1.Annotations[0];
@@ -152,11 +151,11 @@ namespace Gauges
       {
          if (!Settings.AutoRange)
          {
-            this.SetTickValue(Settings.TickFrequency, (Double)Settings.MajorTick, (Double)Settings.MinorTick);
+            this.SetTickValue(Settings.TickFrequency, Settings.MajorTick, Settings.MinorTick);
             // With auto range off, the scale is fixed from the settings, and a missing bound falls
             // back to 0.
-            this.SetMinGaugeValue(Settings.MinValue.HasValue ? Common.GetMultiplerValue(Settings.MinValue.Value) : 0);
-            this.SetMaxGaugeValue(Settings.MaxValue.HasValue ? Common.GetMultiplerValue(Settings.MaxValue.Value) : 0);
+            this.SetMinGaugeValue(Settings.MinValue.HasValue ? Common.GetMultiplierValue(Settings.MinValue.Value) : 0);
+            this.SetMaxGaugeValue(Settings.MaxValue.HasValue ? Common.GetMultiplierValue(Settings.MaxValue.Value) : 0);
          }
          var gauge = (Infragistics.UltraGauge.Resources.RadialGauge)ug1.Gauges[0];
          var scale = gauge.Scales[0];

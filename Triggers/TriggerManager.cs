@@ -31,7 +31,6 @@ namespace Triggers {
 
     private static bool _Changed = false;
     private static readonly HashSet<Trigger> _triggers = new HashSet<Trigger>();
-    private static readonly object _triggerLock = new object();
 
     public static string Validate() {
       return String.Empty;

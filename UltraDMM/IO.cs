@@ -57,8 +57,8 @@ namespace UltraDMM
 			var triggersnode = doc.SelectSingleNode("//Triggers");
 			// Triggers are loaded before windows.
 			Triggers.TriggerManager.Load(triggersnode);
-			var winnow = doc.SelectSingleNode("//Windows");
-			WindowManager.FormManager.Load(winnow);
+			var windowsnode = doc.SelectSingleNode("//Windows");
+			WindowManager.FormManager.Load(windowsnode);
 			Utils.Global.Instance.AddLog(string.Format("Loaded: {0}", FileName));
 			return true;
 		}

@@ -42,7 +42,7 @@ namespace Utils
 			return _multipliers[_multipliers.Length - 1];
 		}
 
-		public static double GetMultiplerValue(double value)
+		public static double GetMultiplierValue(double value)
 		{
 			return value * GetMultiplier(value);
 		}
